@@ -100,11 +100,9 @@ namespace ExtendedHelpProvider
 					//fall over to the linked help
 					if (HelpNamespace != null && HelpNamespace != string.Empty)
 					{
-						// HelpNamespace here returns the path as set, which may be relative, not
-						// the resolved one stored in the base class.
 						Help.ShowHelp (
 							parent,
-							HelpNamespace,
+							base.HelpNamespace,
 							GetHelpNavigator(parent),
 							GetHelpKeyword(parent));
 					}
