@@ -56,8 +56,8 @@ namespace PAtch
 			// A star matches any run of characters, including none.
 			dos = dos.Replace("*",".*");
 
-			// if !dos.empty() -> compile it into regexp
-			expr = (dos.Length > 0? new Regex(dos, RegexOptions.IgnoreCase) : null);
+			// if !dos.empty() -> compile it into regexp matching the whole name
+			expr = (dos.Length > 2? new Regex("^(" + dos + ")$", RegexOptions.IgnoreCase) : null);
 		}
 
 		// determines if file name is is in files-list

@@ -217,7 +217,7 @@ namespace PAtch
 				// A file is counted only if its length can be read; a file whose FileInfo fails is
 				// left unmatched and never patched.
 				matched[i] = false;
-				if (filter.Match(files[i]))
+				if (filter.Match(Path.GetFileName(files[i])))
 					try
 					{
 						FileInfo f1 = new FileInfo(files[i]);
