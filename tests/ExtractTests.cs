@@ -12,7 +12,7 @@ namespace Tests
 		public void DumpShowsChosenRangeAndLengthIsCappedByOffset()
 		{
 			byte[] bytes = { 0x48, 0x65, 0x6C, 0x6C, 0x6F, 0x01, 0x57, 0x6F, 0x72, 0x6C, 0x64, 0x21 };
-			string file = Path.Combine(Ui.TempDir(), "src.bin");
+			string file = Path.GetTempFileName();
 			File.WriteAllBytes(file, bytes);
 			Ui.Run(() =>
 			{
@@ -43,6 +43,7 @@ namespace Tests
 					Assert.False(save.Enabled);
 				}
 			});
+			File.Delete(file);
 		}
 	}
 }

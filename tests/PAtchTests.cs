@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Tests
 {
-	public class PAtchTests
+	public class PAtchTests : IDisposable
 	{
 		readonly string dir = Ui.TempDir();
 		readonly string find, repl;
@@ -20,6 +20,11 @@ namespace Tests
 			repl = Path.Combine(dir, "repl.dat0");
 			File.WriteAllText(find, "ABC");
 			File.WriteAllText(repl, "1234");
+		}
+
+		public void Dispose()
+		{
+			Directory.Delete(dir, true);
 		}
 
 		/// <summary>What a Choose... button does once its modal dialog returns a path.</summary>
@@ -43,7 +48,6 @@ namespace Tests
 		{
 			MainForm form = new MainForm();
 			form.Show();
-			Choose(form, "Data2Find_name", "search_defined", Path.Combine(Path.GetTempPath(), "unused"));
 			return form;
 		}
 
