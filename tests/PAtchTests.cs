@@ -11,7 +11,8 @@ namespace Tests
 {
 	public class PAtchTests : IDisposable
 	{
-		readonly string dir = Ui.TempDir();
+		readonly string dir =
+			Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
 		readonly string find, repl;
 
 		public PAtchTests()
@@ -32,8 +33,7 @@ namespace Tests
 		{
 			Ui.Find<TextBox>(form, box).Text = path;
 			Ui.SetField(form, flag, true);
-			typeof(MainForm).GetMethod("DefButtonClicked", System.Reflection.BindingFlags.NonPublic |
-				System.Reflection.BindingFlags.Instance).Invoke(form, null);
+			Ui.Call(form, "DefButtonClicked");
 		}
 
 		static void RunPatch(MainForm form)
@@ -190,9 +190,8 @@ namespace Tests
 		{
 			Ui.Run(() =>
 			{
-				using (MainForm form = new MainForm())
+				using (MainForm form = ShownForm())
 				{
-					form.Show();
 					HelpProvider2 help = (HelpProvider2)Ui.Field(form, "localhelpProvider");
 					Button button = Ui.Find<Button>(form, "Help_button2");
 					Button choose = Ui.Find<Button>(form, "File2Patch_button");
@@ -200,9 +199,8 @@ namespace Tests
 					button.PerformClick();
 					Assert.Same(form, help.LinkedForm);
 					Assert.Same(Cursors.Help, form.Cursor);
-					typeof(Control).GetMethod("OnMouseDown", System.Reflection.BindingFlags.NonPublic |
-						System.Reflection.BindingFlags.Instance).Invoke(form, new object[] {
-						new MouseEventArgs(MouseButtons.Left, 1, choose.Left + 2, choose.Top + 2, 0) });
+					Ui.Call(form, "OnMouseDown",
+						new MouseEventArgs(MouseButtons.Left, 1, choose.Left + 2, choose.Top + 2, 0));
 					Assert.Null(help.LinkedForm);
 					Assert.Same(Cursors.Default, form.Cursor);
 

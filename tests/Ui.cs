@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Concurrent;
 using System.Diagnostics;
-using System.IO;
+using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
@@ -68,23 +68,21 @@ namespace Tests
 			return (T)form.Controls.Find(name, true)[0];
 		}
 
+		const BindingFlags Hidden = BindingFlags.NonPublic | BindingFlags.Instance;
+
 		public static object Field(object o, string name)
 		{
-			return o.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic |
-				System.Reflection.BindingFlags.Instance).GetValue(o);
+			return o.GetType().GetField(name, Hidden).GetValue(o);
 		}
 
 		public static void SetField(object o, string name, object value)
 		{
-			o.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic |
-				System.Reflection.BindingFlags.Instance).SetValue(o, value);
+			o.GetType().GetField(name, Hidden).SetValue(o, value);
 		}
 
-		public static string TempDir()
+		public static void Call(object o, string name, params object[] args)
 		{
-			string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-			Directory.CreateDirectory(dir);
-			return dir;
+			o.GetType().GetMethod(name, Hidden).Invoke(o, args);
 		}
 	}
 }
