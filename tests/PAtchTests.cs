@@ -117,18 +117,23 @@ namespace Tests
 		}
 
 		[Fact]
-		public void StopCancelsRunAndCloseIsRefusedMeanwhile()
+		public void StopCancelsRunLeavingFilesAsTheyWereAndCloseIsRefusedMeanwhile()
 		{
-			string big = Path.Combine(dir, "big.bin");
-			using (FileStream fs = File.Create(big))
-				fs.SetLength(64L << 30);
+			string[] bigs = { Path.Combine(dir, "big.bin"), Path.Combine(dir, "big2.bin") };
+			foreach (string big in bigs)
+				using (FileStream fs = File.Create(big))
+				{
+					// a match in the first blocks is replaced before the run sees Stop
+					fs.Write(Encoding.ASCII.GetBytes("ABC"), 0, 3);
+					fs.SetLength(64L << 30);
+				}
 			Ui.Run(() =>
 			{
 				using (MainForm form = ShownForm())
 				{
 					Choose(form, "Data2Find_name", "search_defined", find);
 					Choose(form, "Replacement_name", "replacement_defined", repl);
-					Choose(form, "File2Patch_name", "source_defined", big);
+					Choose(form, "File2Patch_name", "source_defined", bigs[0]);
 					Button run = Ui.Find<Button>(form, "Run_button");
 					run.PerformClick();
 					form.Close();
@@ -138,10 +143,25 @@ namespace Tests
 					Assert.True(Ui.Find<Button>(form, "File2Patch_button").Enabled);
 					Assert.False(Ui.Find<Button>(form, "Folder_button").Enabled);
 					Assert.False(Ui.Find<Button>(form, "Stop_button").Enabled);
+
+					// in folder mode Stop also ends the run before the next file
+					Ui.Find<RadioButton>(form, "folder_mode").Checked = true;
+					Ui.Find<TextBox>(form, "File2Patch_name").Text = "big*";
+					Choose(form, "ChosenFolder", "source_defined", dir);
+					run.PerformClick();
+					Ui.Until(() => Ui.Find<Label>(form, "Occurrence_display").Text == "1");
+					Ui.Find<Button>(form, "Stop_button").PerformClick();
+					Ui.Until(() => run.Enabled);
+					Assert.Equal("1", Ui.Find<Label>(form, "currentFile_number").Text);
 				}
 			});
-			Assert.Equal(new[] { "big.bin", "find.dat0", "repl.dat0" }, Files());
-			Assert.Equal(64L << 30, new FileInfo(big).Length);
+			Assert.Equal(new[] { "big.bin", "big2.bin", "find.dat0", "repl.dat0" }, Files());
+			foreach (string big in bigs)
+			{
+				Assert.Equal(64L << 30, new FileInfo(big).Length);
+				using (FileStream fs = File.OpenRead(big))
+					Assert.Equal('A', fs.ReadByte());
+			}
 		}
 
 		[Fact]

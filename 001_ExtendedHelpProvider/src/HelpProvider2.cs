@@ -55,9 +55,21 @@ namespace ExtendedHelpProvider
 		{
 			registered_forms = new List<Form>();
 			mouse_click = new MouseEventHandler (ctl_MouseClick);
-			// The filter stays registered for the life of the process, so every message of the
+			// The filter stays registered until the provider is disposed, so every message of the
 			// application passes through PreFilterMessage.
 			Application.AddMessageFilter(this);
+		}
+
+		/// <summary>
+		/// Removes the message filter, so the provider and the forms it holds can be released.
+		/// </summary>
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+			{
+				Application.RemoveMessageFilter(this);
+			}
+			base.Dispose(disposing);
 		}
 
 		/// <summary>

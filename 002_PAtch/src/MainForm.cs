@@ -16,6 +16,9 @@ namespace PAtch
 		private long bytesread;
 		private byte[] data2comp;
 		private byte[] replacement_bytes;
+		// copies of the inputs made on the form's thread for the worker
+		private string data2find_fn, replacement_fn, file2patch_text, folder_path;
+		private bool folder_run, subfolders;
 
 		public MainForm()
 		{
@@ -148,6 +151,8 @@ namespace PAtch
 
 		private void Run_button_Click(object sender, EventArgs e)
 		{
+			// clear the displays of the previous run
+			DefButtonClicked();
 			// disable input
 			File2Patch_name.Enabled = false;
 			File2Patch_button.Enabled = false;
@@ -163,6 +168,12 @@ namespace PAtch
 
 			// Action...
 			occurences = 0;	// occurrences replaced
+			data2find_fn = Data2Find_name.Text;
+			replacement_fn = Replacement_name.Text;
+			file2patch_text = File2Patch_name.Text;
+			folder_path = ChosenFolder.Text;
+			folder_run = folder_mode.Checked;
+			subfolders = subFolders_option.Checked;
 			patchJob.RunWorkerAsync();
 		}
 
@@ -171,7 +182,7 @@ namespace PAtch
 		//--------------------
 		{
 			// load data to patch read in Data2Find
-			data2comp = File.ReadAllBytes(Data2Find_name.Text);
+			data2comp = File.ReadAllBytes(data2find_fn);
 			// check that it is not empty
 			if (data2comp.Length == 0)
 			{
@@ -180,22 +191,22 @@ namespace PAtch
 				return;
 			}
 			// load replacement data
-			replacement_bytes = File.ReadAllBytes(Replacement_name.Text);
+			replacement_bytes = File.ReadAllBytes(replacement_fn);
 			bytesread = 0;
 
-			if (folder_mode.Checked)
+			if (folder_run)
 			{			// folder mode
 				//create a DOS filter based on the suffix contained in File2Patch_name GUI
-				filter = new DOSfilter(File2Patch_name.Text);
+				filter = new DOSfilter(file2patch_text);
 				//patch folder as well as subfolders (if set)
-				patchFolder(ChosenFolder.Text, (BackgroundWorker)sender);
+				patchFolder(folder_path, (BackgroundWorker)sender);
 			}
 			else
 			{															// single file mode
 				// In single-file mode the progress total is this one file's length.
-				FileInfo f1 = new FileInfo(File2Patch_name.Text);
+				FileInfo f1 = new FileInfo(file2patch_text);
 				bytes2read = f1.Length;
-				patchFile (File2Patch_name.Text, sender as BackgroundWorker);
+				patchFile (file2patch_text, sender as BackgroundWorker);
 			}
 		}
 
@@ -204,7 +215,7 @@ namespace PAtch
 		//--------------------
 		{
 			String[] files = Directory.GetFiles(path, "*",
-				subFolders_option.Checked ? SearchOption.AllDirectories : SearchOption.TopDirectoryOnly);
+				subfolders ? SearchOption.AllDirectories : SearchOption.TopDirectoryOnly);
 			bool[] matched = new bool[files.Length];
 			// files indexed by an integer
 			// the length of the array holds the number of files in the folder
@@ -226,9 +237,9 @@ namespace PAtch
 					}
 					catch { }
 			}
-			//process each file which matches the filter
+			//process each file which matches the filter, until the run is stopped
 			int count = 0;
-			for (int i = 0; i < files.Length; i++)
+			for (int i = 0; i < files.Length && !worker.CancellationPending; i++)
 			{
 				if (matched[i])
 				{
@@ -285,7 +296,7 @@ namespace PAtch
 			bool modified = false;	// backup will be created only in case of replacement
 
 			// compute progress bar percentage update
-			int progress = (int)(100 * bytesread / bytes2read);
+			int progress = (int)(100 * bytesread / Math.Max(bytes2read, 1));
 
 			// input data are read as data blocks of the size of the data to find
 			byte[][] inb = new byte[2][];
@@ -295,7 +306,7 @@ namespace PAtch
 			inb[0] = fin.ReadBytes(data2comp.Length);
 			bytesread += inb[0].Length;
 			// update progress bar
-			int newProgress = (int)(100 * bytesread / bytes2read);
+			int newProgress = (int)(100 * bytesread / Math.Max(bytes2read, 1));
 			if (newProgress != progress)
 			{
 				worker.ReportProgress(newProgress, 1);
@@ -387,7 +398,8 @@ namespace PAtch
 			}
 			// Both streams must be closed before the files are moved or deleted.
 			fin.Close(); fout.Close();
-			if (modified)
+			// A stopped run leaves the file as it was, since the copy lacks the unread rest.
+			if (modified && !worker.CancellationPending)
 			{
 				// Backups are named fn.bak, then fn.bak0, fn.bak1 and so on. The original is moved
 				// away before the patched copy takes its name.
