@@ -16,7 +16,7 @@ namespace ExtendedHelpProvider
 	public class HelpProvider2 : System.Windows.Forms.HelpProvider, IMessageFilter
 	{ 
 		const int WM_KEYDOWN = 0x0100;
-		const int VK_CANCEL = 0x1B;
+		const int VK_ESCAPE = 0x1B;
 
 		/// <summary>
 		/// If true then the mouse has captured by the linked form.
@@ -89,19 +89,19 @@ namespace ExtendedHelpProvider
 				parent_form.Cursor = previous_cursor;
 
 				//get the clicked control
-				Control parent = parent_form.GetChildAtPoint(e.Location);
+				Control control = parent_form.GetChildAtPoint(e.Location);
 
 				//test to see if the control actually exists and if help is enabled for it
-				if (parent != null && GetShowHelp(parent))
+				if (control != null && GetShowHelp(control))
 				{
 					//Get the help string.
-					string contextual_help_string = GetHelpString(parent);
+					string contextual_help_string = GetHelpString(control);
 
 					//if the string has help info display it
 					if (contextual_help_string != null && contextual_help_string != string.Empty)
 					{
 						Help.ShowPopup(
-							parent, 
+							control, 
 							contextual_help_string,
 							parent_form.PointToScreen(e.Location));
 						// A popup string wins; the linked help file is only opened when the
@@ -113,10 +113,10 @@ namespace ExtendedHelpProvider
 					if (HelpNamespace != null && HelpNamespace != string.Empty)
 					{
 						Help.ShowHelp (
-							parent,
+							control,
 							base.HelpNamespace,
-							GetHelpNavigator(parent),
-							GetHelpKeyword(parent));
+							GetHelpNavigator(control),
+							GetHelpKeyword(control));
 					}
 				}
 			}
@@ -199,17 +199,16 @@ namespace ExtendedHelpProvider
 		}
 
 		/// <summary>
-		/// Message filter used by this class to capture the VK_CANCEL key. This allows the user
+		/// Message filter used by this class to capture the VK_ESCAPE key. This allows the user
 		/// to cancel the help mouse tool and resume normal operation.
 		/// </summary>
-		/// <returns>True if the VK_CANCEL was found otherwise false.</returns>
+		/// <returns>True if the VK_ESCAPE was found otherwise false.</returns>
 		/// <param name="m">Contains the windows message.</param>
 		public bool PreFilterMessage(ref Message m)
 		{
-			// VK_CANCEL holds 0x1B, the Escape key code; the check only fires while help mode is
-			// on, so Escape works normally otherwise.
+			// The check only fires while help mode is on, so Escape works normally otherwise.
 			if (contextual_help_cursor && m.Msg == WM_KEYDOWN &&
-				m.WParam.ToInt32() == VK_CANCEL)
+				m.WParam.ToInt32() == VK_ESCAPE)
 			{	
 				contextual_help_cursor = false;
 				parent_form.Capture = false;
