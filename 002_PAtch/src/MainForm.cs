@@ -204,8 +204,7 @@ namespace PAtch
 			else
 			{															// single file mode
 				// In single-file mode the progress total is this one file's length.
-				FileInfo f1 = new FileInfo(file2patch_text);
-				bytes2read = f1.Length;
+				bytes2read = new FileInfo(file2patch_text).Length;
 				patchFile (file2patch_text, sender as BackgroundWorker);
 			}
 		}
@@ -231,8 +230,7 @@ namespace PAtch
 				if (filter.Match(Path.GetFileName(files[i])))
 					try
 					{
-						FileInfo f1 = new FileInfo(files[i]);
-						bytes2read += f1.Length;
+						bytes2read += new FileInfo(files[i]).Length;
 						matched[i] = true;
 					}
 					catch { }

@@ -37,10 +37,8 @@ namespace Extract
     private void sourceFile_button_Click(object sender, EventArgs e) {
       if (openSourceFileDialog.ShowDialog(this) == DialogResult.OK) {
         long file_length;
-        FileInfo fileinfo;
         try {
-          fileinfo = new FileInfo(openSourceFileDialog.FileName);
-          file_length = fileinfo.Length;
+          file_length = new FileInfo(openSourceFileDialog.FileName).Length;
         } catch {
           MessageBox.Show(this, "Could not access the source file.", "Extract",
             MessageBoxButtons.OK, MessageBoxIcon.Error);
